@@ -55,15 +55,11 @@ public virtual void Start(){
 	if (charNumber == 2) Instantiate(felix, playerSpawn.transform.position, playerSpawn.transform.rotation);
 }
  public virtual void Update() {
-// Rebuilt every frame; a round can only end once no objects tagged "fan" remain.
-array = new UnityScript.Lang.Array(GameObject.FindGameObjectsWithTag("fan"));
 	if (gameStart == true) startTimer -= Time.deltaTime;
 	if (startTimer <= 0 && gameStart == true) {
 		gameStart = false;
 		curRound++;
 		canSpawn = true;
-		// An int from 0 to 99; values above 95 give 4 chances in 100 of enemyFan10.
-		fanChance = Random.Range(0,100);
 	}
 	// The kind is picked before this frame's spawn check, so a spawn uses the fanNumber drawn on
 	// an earlier frame.
@@ -82,8 +78,10 @@ array = new UnityScript.Lang.Array(GameObject.FindGameObjectsWithTag("fan"));
 	if (curRound >= 1 && reachMax == false && curEnemy <= curEnemyMax && canSpawn == true) {
 		spawnTimer -= Time.deltaTime;
 		enemyDead = false;
-		spawnNumber = Random.Range(1,5);
-		fanNumber = Random.Range(1,9);
+		spawnNumber = Random.Range(0,5);
+		fanNumber = Random.Range(0,9);
+		// An int from 0 to 99; values above 95 give each fan 4 chances in 100 of enemyFan10.
+		fanChance = Random.Range(0,100);
 		roundTimer = 5;
 }
 if (spawnTimer <= 0) SpawnEnemy();
@@ -109,6 +107,8 @@ if (roundTimer <= 0) {
 	roundCounter.gameObject.SendMessage("NewRound", SendMessageOptions.DontRequireReceiver);
 	canSpawn = true;
 }
+// Rebuilt every frame after the spawn; a round can only end once no objects tagged "fan" remain.
+array = new UnityScript.Lang.Array(GameObject.FindGameObjectsWithTag("fan"));
 // Zeroing curEnemy here is what lets the reachMax check above end the round.
 if (curEnemy >= 3 && array.length <= 0) enemyDead = true;
 }

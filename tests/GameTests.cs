@@ -158,6 +158,22 @@ public class GameTests
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("fan").Length);
         Run("wait 4");
         Assert.Equal(4, GameObject.FindGameObjectsWithTag("fan").Length);
+        // Round 3's last fan comes after the others are gone; the round waits for it.
+        Run("destroy fan", "wait 14");
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("fan").Length);
+        Run("destroy fan", "wait 7");
+        Assert.Equal("3", Label("Round"));
+        Assert.Single(GameObject.FindGameObjectsWithTag("fan"));
+        // Each fan has its own chance of being the rare kind.
+        var kinds = new System.Collections.Generic.List<string>();
+        for (var second = 0; second < 1200; second++)
+        {
+            Run("wait 1");
+            kinds.AddRange(GameObject.FindGameObjectsWithTag("fan").Select(fan => fan.name));
+            Program.Do("destroy fan");
+        }
+        Assert.Contains("fan10", kinds);
+        Assert.Contains(kinds, kind => kind != "fan10");
     }
 
     [Fact]
