@@ -34,9 +34,6 @@ public class WeaponScript : MonoBehaviour
 	// Update is called once per frame
 	virtual public void Update ()
 	{
-        var c = true;
-
-
 		// Rotation is copied before the -90 degree turn, so the turn never accumulates across
 		// frames. A cam outside 1-3 leaves the gun unmoved.
 		if(cam == 1)
@@ -64,7 +61,7 @@ public class WeaponScript : MonoBehaviour
         // swaps. It is rolled every frame but only read when weaponCollect is set.
         itemNumber = Random.Range(1, 5);
 
-        if (weaponCollect == c)
+        if (weaponCollect == true)
         {
             if (itemNumber == 4)
             {
